@@ -1,0 +1,6 @@
+using UnityEngine;
+//Rabbit hole script: a pedestrian that reaches the other side resets it.
+public class PlayerMoveToBlackHole : MonoBehaviour 
+{
+	public static bool loopOnce;
+}
