@@ -14,6 +14,9 @@ public class MenuScript : MonoBehaviour
 	public static float SCREEN_WIDTH = 854;
 	public static float SCREEN_HEIGHT = 480;
 	
+	bool showLeaderBoard;
+	string playerName = "";
+	
 	void Start()
 	{
 		if (! PlayerPrefs.HasKey("soundFlag"))
@@ -30,6 +33,12 @@ public class MenuScript : MonoBehaviour
 	void OnGUI()
 	{
 		setGUIScale();
+		
+		if (showLeaderBoard)
+		{
+			LeaderBoard();
+			return;
+		}
 		
 		GUI.Label(new Rect(327, 40, 200, 40), "Level " + N_Level);
 		
@@ -53,6 +62,66 @@ public class MenuScript : MonoBehaviour
 		{
 			StartGame(0);
 		}
+		
+		if (GUI.Button(new Rect(327, 300, 200, 60), "Leaderboard"))
+		{
+			playerNameNotExist = false;
+			
+			GetLeaderBoard.getLeaderBoardInfo();
+			
+			GetLeaderBoard.getPlayerInfo(SystemInfo.deviceUniqueIdentifier);
+			
+			showLeaderBoard = true;
+		}
+		
+		playerName = GUI.TextField(new Rect(100, 400, 300, 50), playerName);
+		
+		if (GUI.Button(new Rect(420, 400, 200, 50), "Submit Name"))
+		{
+			isNameAlreadyExistOrNot = false;
+			
+			GetLeaderBoard.postName(playerName, SystemInfo.deviceUniqueIdentifier, "jrunner", PlayerPrefs.HasKey("playerName") ? "0" : "1");
+			
+			PlayerPrefs.SetString("playerName", playerName);
+		}
+		
+		if (isNameAlreadyExistOrNot)
+		{
+			GUI.Label(new Rect(640, 400, 200, 50), "Name already exists");
+		}
+	}
+	
+	//Global leaderboard, and the player's own row, once the server has answered
+	void LeaderBoard()
+	{
+		if (!playerNameNotExist)
+		{
+			GUI.Label(new Rect(327, 200, 200, 40), "Loading...");
+		}
+		else
+		{
+			GUI.Label(new Rect(40, 20, 774, 30), "Rank | Name | Total | 1 Minute | 2 Minutes | 3 Minutes | Survival");
+			
+			for (int i = 0; i < GetLeaderBoard.leaders.Count && i < 10; i++)
+			{
+				GUI.Label(new Rect(40, 55 + 32 * i, 774, 30), LeaderBoardRow(GetLeaderBoard.leaders[i]));
+			}
+			
+			if (GetLeaderBoard.leaders2.Count > 0)
+			{
+				GUI.Label(new Rect(100, 380, 714, 30), "You: " + LeaderBoardRow(GetLeaderBoard.leaders2[0]));
+			}
+		}
+		
+		if (GUI.Button(new Rect(15, 420, 64, 52), "Back"))
+		{
+			showLeaderBoard = false;
+		}
+	}
+	
+	string LeaderBoardRow(Player player)
+	{
+		return player.rank + " | " + player.player_name + " | " + player.totalPedistrians + " | " + player.time1 + " | " + player.time2 + " | " + player.time3 + " | " + player.time4;
 	}
 	
 	void StartGame(int time)

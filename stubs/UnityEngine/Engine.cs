@@ -1,5 +1,6 @@
 //Stand-in of Unity's player loop (not Unity): runs the scene's frames and takes typed lines in place of touches.
 //wait SECONDS | tap X Y | hold X Y [X2 Y2] SECONDS | key NAME | type TEXT | suspend | look | quit
+//tap, key, type and suspend run the frame that takes them and one more, so that `look` shows what they did.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -185,6 +186,7 @@ namespace UnityEngine
 				Input.click = Point(words, 1);
 				Frame();
 				Input.click = null;
+				Frame();
 				break;
 			case "hold":
 				for (int i = 1; i + 1 < words.Length; i += 2)
@@ -202,15 +204,18 @@ namespace UnityEngine
 				Input.key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1]);
 				Frame();
 				Input.key = null;
+				Frame();
 				break;
 			case "type":
 				Input.typed = line.Trim().Substring(4).Trim();
 				Frame();
 				Input.typed = null;
+				Frame();
 				break;
 			case "suspend":
 				foreach (MonoBehaviour b in Behaviours())
 					Send(b, "OnApplicationPause", true);
+				Frame();
 				Frame();
 				break;
 			case "look":
