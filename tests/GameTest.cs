@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+//Starts the game as the host does, as a new run of the app, and plays it with the typed commands; the log is kept.
+public class GameTest : IDisposable
+{
+	//Screen points of the README
+	protected const string Right = "180 440", Left = "55 440", Up = "810 300", Pause = "tap 42 36", Resume = "tap 422 199",
+		Replay = "tap 422 269", MainMenu = "tap 422 339", Settings = "tap 627 347", Back = "tap 47 446", Yes = "tap 330 299", No = "tap 575 299",
+		GameOverReplay = "tap 250 415", GameOverMainMenu = "tap 600 415", LeaderBoard = "tap 427 330", SubmitName = "tap 520 425";
+
+	protected StringWriter log = new StringWriter();
+	TextWriter console = Console.Out;
+
+	public GameTest()
+	{
+		Console.SetOut(log);
+		Point("http://127.0.0.1:" + FreePort());
+		NewRun();
+	}
+
+	public virtual void Dispose()
+	{
+		Console.SetOut(console);
+	}
+
+	protected void NewRun()
+	{
+		GameControl.instances.Clear();
+		GameControl.reachPlayer.Clear();
+		Program.Setup();
+	}
+
+	protected static void Point(string proxy)
+	{
+		Environment.SetEnvironmentVariable("http_proxy", proxy);
+	}
+
+	protected static int FreePort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+
+	protected static void Do(params string[] lines)
+	{
+		foreach (string line in lines)
+			Engine.Command(line);
+	}
+
+	//From the menu: the level's button, then the mode's (1, 2, 3 minutes, 0 survival).
+	protected static void Play(int level, int minutes)
+	{
+		Do("tap " + (200 + 227 * (level - 1)) + " 130", "tap " + (minutes == 0 ? 741 : 120 + 207 * (minutes - 1)) + " 230");
+	}
+
+	protected static GameObject Pedestrian { get { return GameControl.instances[0]; } }
+
+	protected static GameControl Game { get { return GameControl.SharedInstance; } }
+
+	protected static int Count(string name)
+	{
+		return Regex.Matches(Engine.Look(), "\n  " + Regex.Escape(name) + " ").Count;
+	}
+
+	protected static float[] Lanes(string tag)
+	{
+		return GameObject.FindGameObjectsWithTag(tag).Select(o => o.transform.position.x).OrderBy(x => x).ToArray();
+	}
+
+	protected static void Shows(params string[] items)
+	{
+		string screen = Engine.Look();
+		foreach (string item in items)
+			Assert.Contains(item, screen);
+	}
+}
