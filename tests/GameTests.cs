@@ -26,6 +26,7 @@ public class GameTests : GameTest
 			Assert.Equal(level == 2 ? new float[] { -5.35f, -3.85f, -2.38f, -0.77f } : new float[] { -5.15f, -3.65f, -2.25f, -0.8f }, Lanes("LeftSideCars"));
 			Assert.Equal(level == 2 ? new float[] { 3.3f, 4.74f, 6, 7.36f } : new float[] { 3, 4.5f, 6, 7.5f }, Lanes("RightSideCars"));
 			Assert.False(GameObject.Find("RabbitHoleOne"));
+			Assert.Equal(level == 2, Engine.Look().Contains("label \" : 0\""));
 			string powerUp = level == 2 ? "Glidder(Clone)" : "SanDune(Clone)";
 			for (int i = 0; i < 40 && !GameObject.Find(powerUp); i++)
 			{

@@ -114,9 +114,10 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in behaviours)
 				if (b.enabled)
 					Send(b, "Update");
-			foreach (KeyValuePair<float, Action> invoke in invokes.ToArray())
-				if (invoke.Key <= Time.time && invokes.Remove(invoke))
-					invoke.Value();
+			List<KeyValuePair<float, Action>> dueInvokes = invokes.FindAll(invoke => invoke.Key <= Time.time);
+			invokes.RemoveAll(invoke => invoke.Key <= Time.time);
+			foreach (KeyValuePair<float, Action> invoke in dueInvokes)
+				invoke.Value();
 			for (int i = coroutines.Count - 1; i >= 0; i--)
 				Step(i);
 			drawing = new List<string>();
@@ -133,9 +134,10 @@ namespace UnityEngine
 					}
 			}
 			screen = drawing;
-			foreach (KeyValuePair<Object, float> destroy in destroys.ToArray())
-				if (destroy.Value <= Time.time && destroys.Remove(destroy))
-					Kill(destroy.Key);
+			List<KeyValuePair<Object, float>> dueDestroys = destroys.FindAll(destroy => destroy.Value <= Time.time);
+			destroys.RemoveAll(destroy => destroy.Value <= Time.time);
+			foreach (KeyValuePair<Object, float> destroy in dueDestroys)
+				Kill(destroy.Key);
 			if (levelToLoad != null)
 			{
 				string name = levelToLoad;
