@@ -133,7 +133,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 		public AudioSource audio { get { return gameObject.GetComponent<AudioSource>(); } }
-		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		internal Component Clone() { return (Component)MemberwiseClone(); }
 	}
 

@@ -27,7 +27,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static int GetInt(string key) { return values.ContainsKey(key) ? (int)values[key] : 0; }
 		public static void SetString(string key, string value) { values[key] = value; }
-		public static string GetString(string key) { return values.ContainsKey(key) ? (string)values[key] : ""; }
 	}
 
 	//What the host set up under the path, else a blank placeholder named after it.
@@ -84,7 +83,6 @@ namespace UnityEngine
 	public class WWW
 	{
 		public string text = "", error;
-		public bool isDone = true;
 
 		public WWW(string url, WWWForm form)
 		{
