@@ -176,6 +176,16 @@ namespace UnityEngine
 			return new Vector2(float.Parse(words[at], CultureInfo.InvariantCulture), float.Parse(words[at + 1], CultureInfo.InvariantCulture));
 		}
 
+		//The frame that takes a tap, key or text, then one more without it.
+		static void Settle()
+		{
+			Frame();
+			Input.click = null;
+			Input.key = null;
+			Input.typed = null;
+			Frame();
+		}
+
 		public static void Command(string line)
 		{
 			string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
@@ -186,9 +196,7 @@ namespace UnityEngine
 				break;
 			case "tap":
 				Input.click = Point(words, 1);
-				Frame();
-				Input.click = null;
-				Frame();
+				Settle();
 				break;
 			case "hold":
 				for (int i = 1; i + 1 < words.Length; i += 2)
@@ -204,21 +212,16 @@ namespace UnityEngine
 				break;
 			case "key":
 				Input.key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1]);
-				Frame();
-				Input.key = null;
-				Frame();
+				Settle();
 				break;
 			case "type":
 				Input.typed = line.Trim().Substring(4).Trim();
-				Frame();
-				Input.typed = null;
-				Frame();
+				Settle();
 				break;
 			case "suspend":
 				foreach (MonoBehaviour b in Behaviours())
 					Send(b, "OnApplicationPause", true);
-				Frame();
-				Frame();
+				Settle();
 				break;
 			case "look":
 				Console.Write(Look());
