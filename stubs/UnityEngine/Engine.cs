@@ -20,6 +20,7 @@ namespace UnityEngine
 		internal static List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
 		internal static List<KeyValuePair<float, Action>> invokes = new List<KeyValuePair<float, Action>>();
 		internal static List<KeyValuePair<MonoBehaviour, IEnumerator>> coroutines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
+		static HashSet<KeyValuePair<Collider, Collider>> contacts = new HashSet<KeyValuePair<Collider, Collider>>();
 		internal static List<string> drawing = new List<string>(), screen = new List<string>();
 		internal static string levelToLoad;
 		internal static bool inputPass;
@@ -99,7 +100,7 @@ namespace UnityEngine
 			return behaviours;
 		}
 
-		//Start, Update, due invokes and coroutines, OnGUI twice (layout, then the pass that sees the input), destroys, scene load.
+		//Start, Update, contacts, due invokes and coroutines, OnGUI twice (layout, then the pass that sees the input), destroys, scene load.
 		public static void Frame()
 		{
 			Time.deltaTime = step * Time.timeScale;
@@ -114,6 +115,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in behaviours)
 				if (b.enabled)
 					Send(b, "Update");
+			Contacts();
 			List<KeyValuePair<float, Action>> dueInvokes = invokes.FindAll(invoke => invoke.Key <= Time.time);
 			invokes.RemoveAll(invoke => invoke.Key <= Time.time);
 			foreach (KeyValuePair<float, Action> invoke in dueInvokes)
@@ -147,6 +149,43 @@ namespace UnityEngine
 						Kill(o);
 				scenes[name]();
 			}
+		}
+
+		//Boxes that begin to overlap: each behaviour of both objects gets OnTriggerEnter if either box is a trigger, else OnCollisionEnter, once a contact.
+		static void Contacts()
+		{
+			List<Collider> boxes = new List<Collider>();
+			foreach (GameObject o in objects)
+				if (o.GetComponent<BoxCollider>() != null)
+					boxes.Add(o.GetComponent<BoxCollider>());
+			HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
+			for (int i = 0; i < boxes.Count; i++)
+				for (int j = i + 1; j < boxes.Count; j++)
+				{
+					Vector3 a = boxes[i].transform.position, b = boxes[j].transform.position;
+					if (Math.Abs(a.x - b.x) >= 1 || Math.Abs(a.y - b.y) >= 1 || Math.Abs(a.z - b.z) >= 1)
+						continue;
+					KeyValuePair<Collider, Collider> contact = new KeyValuePair<Collider, Collider>(boxes[i], boxes[j]);
+					now.Add(contact);
+					if (!contacts.Contains(contact))
+					{
+						Touch(boxes[i], boxes[j]);
+						Touch(boxes[j], boxes[i]);
+					}
+				}
+			contacts = now;
+		}
+
+		static void Touch(Collider self, Collider other)
+		{
+			foreach (Component c in self.gameObject.components.ToArray())
+				if (c is MonoBehaviour)
+				{
+					if (self.isTrigger || other.isTrigger)
+						Send(c, "OnTriggerEnter", other);
+					else
+						Send(c, "OnCollisionEnter", new Collision { gameObject = other.gameObject });
+				}
 		}
 
 		static void Kill(Object o)

@@ -208,9 +208,17 @@ namespace UnityEngine
 		public bool enabled = true;
 	}
 
-	public class BoxCollider : Component
+	public class Collider : Component
 	{
 		public bool isTrigger;
+	}
+
+	//A box of 1 x 1 x 1 about the object's position, Unity's default size.
+	public class BoxCollider : Collider { }
+
+	public class Collision
+	{
+		public GameObject gameObject;
 	}
 
 	public class Texture : Object { }
