@@ -24,12 +24,17 @@ public static class Program
 		Engine.scenes["MenuScene"] = delegate { new GameObject("Menu", typeof(MenuScript)); };
 		Engine.scenes["GameScene"] = GameScene;
 		Engine.Asset("Prefabs/Player", new GameObject("Player", typeof(PlayerAnimationScript), typeof(BoxCollider), typeof(MeshRenderer)));
-		GameObject glidder = new GameObject("Glidder");
+		GameObject glidder = new GameObject("Glidder", typeof(BoxCollider));
 		new GameObject("GlidderSprite", typeof(SpritePlay)).transform.parent = glidder.transform;
-		Engine.Asset("Prefabs/Glidder", glidder);
+		foreach (GameObject trigger in new GameObject[] { glidder, new GameObject("SanDune", typeof(BoxCollider)), new GameObject("TreasureBox", typeof(BoxCollider)),
+			new GameObject("RabbitHole", typeof(BoxCollider), typeof(PlayerMoveToBlackHole)) })
+		{
+			trigger.GetComponent<BoxCollider>().isTrigger = true;
+			Engine.Asset("Prefabs/" + trigger.name, trigger);
+		}
 		for (int i = 0; i < obstacles.Length; i++)
 		{
-			GameObject obstacle = new GameObject(obstacles[i], typeof(ObstacleScript));
+			GameObject obstacle = new GameObject(obstacles[i], typeof(ObstacleScript), typeof(BoxCollider));
 			obstacle.tag = i % 8 < 4 ? "LeftSideCars" : "RightSideCars";
 			Engine.Asset("Prefabs/" + obstacles[i], obstacle);
 		}

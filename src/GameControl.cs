@@ -798,7 +798,7 @@ public class GameControl : MonoBehaviour
 			speed_player = temp_speed_player;
 		}
 		
-		void DestroyPlayerExplicitlyOnBeyondRange()
+		public void DestroyPlayerExplicitlyOnBeyondRange()
 		{
 				for( int i =0; i < instances.Count; i++)
 				{

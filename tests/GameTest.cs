@@ -69,6 +69,13 @@ public class GameTest : IDisposable
 
 	protected static GameControl Game { get { return GameControl.SharedInstance; } }
 
+	//Raises the pedestrian out of the obstacles' and rabbit holes' reach (boxes touch only within 1 in y too), for tests of the pads and crossings.
+	protected static void Lift()
+	{
+		Vector3 p = Pedestrian.transform.position;
+		Pedestrian.transform.position = new Vector3(p.x, 3, p.z);
+	}
+
 	protected static int Count(string name)
 	{
 		return Regex.Matches(Engine.Look(), "\n  " + Regex.Escape(name) + " ").Count;

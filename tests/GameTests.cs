@@ -17,7 +17,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void Snow_and_desert_have_their_lanes_and_at_times_a_power_up()
+	public void Snow_and_desert_have_their_lanes_and_at_times_a_power_up_that_carries_the_pedestrian_across()
 	{
 		foreach (int level in new int[] { 2, 3 })
 		{
@@ -34,7 +34,51 @@ public class GameTests : GameTest
 				Do("wait 0.04");
 			}
 			Assert.Equal(1, Count(powerUp));
+			GameObject pedestrian = Pedestrian, carrier = GameObject.Find(powerUp);
+			carrier.transform.position = pedestrian.transform.position;
+			Do("wait 0.04");
+			Assert.Contains("EffectSound (0, 0, 0) plays " + (level == 2 ? "glidderCoughtSound" : "sandDuneCoughtSound"), Engine.Look());
+			Assert.True(level == 3 || carrier.transform.GetChild(0).gameObject.GetComponent<SpritePlay>().enabled);
+			Assert.Equal(level == 2, pedestrian.GetComponent<MeshRenderer>().enabled);
+			Do("hold " + Left + " 0.5", "wait 8");
+			Assert.InRange(pedestrian.transform.position.x, 9, 9.2f);
+			Assert.Equal(carrier.transform.position.x, pedestrian.transform.position.x);
+			Do("hold " + Right + " 0.1");
+			Shows("label \"Survived: 1\"", "label \"Killed:  0\"");
+			Assert.True(pedestrian.GetComponent<MeshRenderer>().enabled);
 		}
+	}
+
+	[Fact]
+	public void A_pedestrian_walked_into_a_lane_is_hit_counted_killed_and_replaced()
+	{
+		Play(2, 1);
+		GameObject pedestrian = Pedestrian;
+		Do("hold " + Right + " 0.3", "wait 4");
+		Assert.False(pedestrian);
+		Assert.Equal(-6.5f, Pedestrian.transform.position.x);
+		Assert.Equal(1, Game.Score_dead);
+		Shows("label \"Killed:  1\"");
+		Assert.Equal(pedestrian.transform.position, Game.BloodSplatterTemp.transform.position);
+		Assert.Contains("plays deathSound", Engine.Look());
+		Assert.Contains("plays carSkidSound", Engine.Look());
+	}
+
+	[Fact]
+	public void Each_pedestrian_walked_onto_a_rabbit_hole_is_lost_into_it()
+	{
+		Play(1, 1);
+		foreach (GameObject hole in new GameObject[] { GameObject.Find("RabbitHoleOne"), GameObject.Find("RabbitHoleTwo") })
+		{
+			GameObject pedestrian = Pedestrian;
+			pedestrian.transform.position = new Vector3(hole.transform.position.x - 1.05f, 0.9f, hole.transform.position.z);
+			Do("hold " + Right + " 0.02", "wait 0.02");
+			Assert.False(pedestrian);
+			Assert.Equal(hole.transform.position, pedestrian.transform.position);
+			Assert.Equal(-6.5f, Pedestrian.transform.position.x);
+			Assert.Contains("EffectSound (0, 0, 0) plays manHoleSound", Engine.Look());
+		}
+		Shows("label \"Killed:  2\"");
 	}
 
 	[Fact]
@@ -42,6 +86,7 @@ public class GameTests : GameTest
 	{
 		Play(1, 1);
 		GameObject first = Pedestrian;
+		Lift();
 		Do("hold " + Right + " 4");
 		Shows("label \"Survived: 1\"");
 		Assert.True(first.transform.position.x >= 9);
@@ -49,6 +94,7 @@ public class GameTests : GameTest
 		Assert.Equal(2, Count("Player(Clone)"));
 		Do("hold " + Right + " 0.5");
 		Assert.Equal(-6.5f, Pedestrian.transform.position.x);
+		Lift();
 		Do("wait 0.5", "hold " + Right + " 0.5");
 		Assert.True(Pedestrian.transform.position.x > -6.5f);
 	}
@@ -59,6 +105,7 @@ public class GameTests : GameTest
 		Play(1, 1);
 		Do("hold " + Left + " 1");
 		Assert.Equal(-6.5f, Pedestrian.transform.position.x);
+		Lift();
 		Do("hold " + Up + " " + Right + " 3");
 		Vector3 p = Pedestrian.transform.position;
 		Assert.InRange(p.z, 3.2f, 3.25f);
@@ -75,6 +122,7 @@ public class GameTests : GameTest
 	public void Countdown_warns_then_ends_on_the_game_over_screen()
 	{
 		Play(1, 1);
+		Lift();
 		Do("hold " + Right + " 4.5", "wait 47");
 		Assert.Contains("TimerSound (0, 0, 0) plays timerSound", Engine.Look());
 		Assert.DoesNotContain("gameOVER", log.ToString());
@@ -101,21 +149,27 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void A_level_at_its_treasure_target_shows_level_clear_and_clears_its_awesome_flag()
+	public void Five_boxes_picked_up_in_a_three_minute_round_clear_the_level_and_its_awesome_flag()
 	{
 		foreach (int level in new int[] { 1, 2 })
 		{
 			NewRun();
-			Play(level, 1);
-			GameControl.CURRENT_TREASUREBOX_SCORE = 10000 * level;
-			Do("wait 59");
-			Assert.DoesNotContain("plays treasureBoxGenerateSound", Engine.Look());
-			Do("wait 2");
+			Play(level, 3);
+			for (int box = 1; box <= 5; box++)
+			{
+				while (!GameObject.Find("TreasureBox(Clone)"))
+					Do("wait 0.1");
+				Pedestrian.transform.position = GameObject.Find("TreasureBox(Clone)").transform.position;
+				Do("wait 0.02");
+				Assert.False(GameObject.Find("TreasureBox(Clone)"));
+				Assert.Contains("EffectSound (0, 0, 0) plays treasureBoxCollectionSound", Engine.Look());
+				Assert.Equal(10000 * (level - 1) + 2000 * box, GameControl.CURRENT_TREASUREBOX_SCORE);
+			}
+			Do("wait " + (int)(181 - GameControl.counter));
 			Shows("texture AWESOME-LABEL", "texture UNLOCK-LEVEL-LABEL");
 			Assert.Equal(1, PlayerPrefs.GetInt(level == 1 ? "awesomeFlag" : "awesomeFlagSnow"));
 			Do("wait 3");
 			Assert.Equal(0, PlayerPrefs.GetInt(level == 1 ? "awesomeFlag" : "awesomeFlagSnow"));
-			Shows("label \"Pedestrian Survived :- 0\"");
 			Assert.DoesNotContain("TreasureBox Score", Engine.Look());
 		}
 	}
@@ -129,6 +183,7 @@ public class GameTests : GameTest
 			Do(pause);
 			Shows("label PAUSED-LABEL");
 			float time = Time.time;
+			Lift();
 			Do("hold " + Right + " 1");
 			Assert.Equal(time, Time.time);
 			Assert.Equal(-6.5f, Pedestrian.transform.position.x);
@@ -162,6 +217,7 @@ public class GameTests : GameTest
 	public void Survival_counts_up_and_quits_through_its_dialog()
 	{
 		Play(1, 0);
+		Lift();
 		Do("hold " + Right + " 4.5", "wait 0.6");
 		Shows("label \" 5\"", "label \"Survived: 1\"");
 		Assert.DoesNotContain("TreasureBoxScore", Engine.Look());
@@ -184,6 +240,7 @@ public class GameTests : GameTest
 	public void Replay_from_pause_or_game_over_starts_the_round_again()
 	{
 		Play(1, 1);
+		Lift();
 		Do("hold " + Right + " 4.5", "wait 2");
 		GameControl.CURRENT_TREASUREBOX_SCORE = 3000;
 		Do(Pause, Replay);
@@ -194,6 +251,7 @@ public class GameTests : GameTest
 		Assert.Equal(0, GameControl.CURRENT_TREASUREBOX_SCORE);
 		Assert.Equal(3, Count("RabbitHoleOne") + Count("RabbitHoleTwo") + Count("RabbitHoleThree"));
 		Shows("label \" 60\"");
+		Lift();
 		Do("hold " + Right + " 4.5", "wait 57");
 		Shows("label \"Maximum Pedestrian Survived :- 1\"");
 		Do(GameOverReplay, "wait 1.5");

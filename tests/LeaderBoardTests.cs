@@ -31,9 +31,13 @@ public class LeaderBoardTests : GameTest
 	{
 		SystemInfo.deviceUniqueIdentifier = "device-1";
 		Play(1, 0);
+		Lift();
 		Do("hold " + Right + " 4.5", Pause, MainMenu, Yes, "wait 2.1");
 		Play(1, 2);
-		Do("hold " + Right + " 9", "wait 112", GameOverMainMenu, LeaderBoard);
+		Lift();
+		Do("hold " + Right + " 4.5");
+		Lift();
+		Do("hold " + Right + " 4.5", "wait 112", GameOverMainMenu, LeaderBoard);
 		Shows("label \"1 |  | 3 | 0 | 2 | 0 | 1\"");
 	}
 
@@ -55,6 +59,7 @@ public class LeaderBoardTests : GameTest
 	{
 		Name("device-1", "ann");
 		Play(1, 0);
+		Lift();
 		Do("hold " + Right + " 4.5", Pause, MainMenu, Yes, "wait 2.1");
 		Name("device-2", "bob");
 		Do(LeaderBoard);
