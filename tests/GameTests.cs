@@ -68,7 +68,7 @@ public class GameTests : GameTest
 	public void Each_pedestrian_walked_onto_a_rabbit_hole_is_lost_into_it()
 	{
 		Play(1, 1);
-		foreach (GameObject hole in new GameObject[] { GameObject.Find("RabbitHoleOne"), GameObject.Find("RabbitHoleTwo") })
+		foreach (GameObject hole in new GameObject[] { GameObject.Find("RabbitHoleOne"), GameObject.Find("RabbitHoleThree") })
 		{
 			GameObject pedestrian = Pedestrian;
 			pedestrian.transform.position = new Vector3(hole.transform.position.x - 1.05f, 0.9f, hole.transform.position.z);
@@ -165,7 +165,7 @@ public class GameTests : GameTest
 				Assert.Contains("EffectSound (0, 0, 0) plays treasureBoxCollectionSound", Engine.Look());
 				Assert.Equal(10000 * (level - 1) + 2000 * box, GameControl.CURRENT_TREASUREBOX_SCORE);
 			}
-			Do("wait " + (int)(181 - GameControl.counter));
+			Do("wait " + (int)(182 - GameControl.counter));
 			Shows("texture AWESOME-LABEL", "texture UNLOCK-LEVEL-LABEL");
 			Assert.Equal(1, PlayerPrefs.GetInt(level == 1 ? "awesomeFlag" : "awesomeFlagSnow"));
 			Do("wait 3");
