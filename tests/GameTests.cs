@@ -37,7 +37,7 @@ public class GameTests : GameTest
 			GameObject pedestrian = Pedestrian, carrier = GameObject.Find(powerUp);
 			carrier.transform.position = pedestrian.transform.position;
 			Do("wait 0.04");
-			Assert.Contains("EffectSound (0, 0, 0) plays " + (level == 2 ? "glidderCoughtSound" : "sandDuneCoughtSound"), Engine.Look());
+			Shows("EffectSound (0, 0, 0) plays " + (level == 2 ? "glidderCoughtSound" : "sandDuneCoughtSound"));
 			Assert.True(level == 3 || carrier.transform.GetChild(0).gameObject.GetComponent<SpritePlay>().enabled);
 			Assert.Equal(level == 2, pedestrian.GetComponent<MeshRenderer>().enabled);
 			Do("hold " + Left + " 0.5", "wait 8");
@@ -60,8 +60,7 @@ public class GameTests : GameTest
 		Assert.Equal(1, Game.Score_dead);
 		Shows("label \"Killed:  1\"");
 		Assert.Equal(pedestrian.transform.position, Game.BloodSplatterTemp.transform.position);
-		Assert.Contains("plays deathSound", Engine.Look());
-		Assert.Contains("plays carSkidSound", Engine.Look());
+		Shows("plays deathSound", "plays carSkidSound");
 	}
 
 	[Fact]
@@ -76,7 +75,7 @@ public class GameTests : GameTest
 			Assert.False(pedestrian);
 			Assert.Equal(hole.transform.position, pedestrian.transform.position);
 			Assert.Equal(-6.5f, Pedestrian.transform.position.x);
-			Assert.Contains("EffectSound (0, 0, 0) plays manHoleSound", Engine.Look());
+			Shows("EffectSound (0, 0, 0) plays manHoleSound");
 		}
 		Shows("label \"Killed:  2\"");
 	}
@@ -124,7 +123,7 @@ public class GameTests : GameTest
 		Play(1, 1);
 		Lift();
 		Do("hold " + Right + " 4.5", "wait 47");
-		Assert.Contains("TimerSound (0, 0, 0) plays timerSound", Engine.Look());
+		Shows("TimerSound (0, 0, 0) plays timerSound");
 		Assert.DoesNotContain("gameOVER", log.ToString());
 		Do("wait 9");
 		Assert.Contains("Flurry event: gameOVER", log.ToString());
@@ -162,7 +161,7 @@ public class GameTests : GameTest
 				Pedestrian.transform.position = GameObject.Find("TreasureBox(Clone)").transform.position;
 				Do("wait 0.02");
 				Assert.False(GameObject.Find("TreasureBox(Clone)"));
-				Assert.Contains("EffectSound (0, 0, 0) plays treasureBoxCollectionSound", Engine.Look());
+				Shows("EffectSound (0, 0, 0) plays treasureBoxCollectionSound");
 				Assert.Equal(10000 * (level - 1) + 2000 * box, GameControl.CURRENT_TREASUREBOX_SCORE);
 			}
 			Do("wait " + (int)(182 - GameControl.counter));
@@ -279,7 +278,7 @@ public class GameTests : GameTest
 			Assert.Equal(right, Lanes("RightSideCars"));
 			Assert.All(GameObject.FindGameObjectsWithTag("RightSideCars"), o => Assert.True(o.transform.position.z < -5.5f));
 			string sound = level == 1 ? "carPassingBy" : level == 2 ? "snowObstacleAudio" : "desertObstacleAudio0";
-			Assert.Contains("CarSound (0, 0, 0) plays " + sound, Engine.Look());
+			Shows("CarSound (0, 0, 0) plays " + sound);
 		}
 	}
 }
