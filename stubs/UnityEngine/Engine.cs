@@ -156,8 +156,11 @@ namespace UnityEngine
 		{
 			List<Collider> boxes = new List<Collider>();
 			foreach (GameObject o in objects)
-				if (o.GetComponent<BoxCollider>() != null)
-					boxes.Add(o.GetComponent<BoxCollider>());
+			{
+				Collider box = o.GetComponent<BoxCollider>();
+				if (box != null)
+					boxes.Add(box);
+			}
 			HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
