@@ -167,6 +167,8 @@ public class GameControl : MonoBehaviour
 		
 		void Awake ()
 		{
+			reachPlayer.Clear();
+			
 			if (! PlayerPrefs.HasKey("awesomeFlag"))
 				PlayerPrefs.SetInt("awesomeFlag", 1);
 			AweSomeLabelFlag = PlayerPrefs.GetInt("awesomeFlag");
@@ -1791,6 +1793,7 @@ public class GameControl : MonoBehaviour
 		
 		public  void Replay ()
 		{
+			Destroy(virtPlayerTemp);
 			
 			Start();
 	
@@ -1836,6 +1839,8 @@ public class GameControl : MonoBehaviour
 					Destroy(reachPlayer[i]);
 					
 				}
+			
+			reachPlayer.Clear();
 			
 			for( int i =0; i < instances.Count; i++)
 				{

@@ -76,6 +76,16 @@ public class GameTest : IDisposable
 		Pedestrian.transform.position = new Vector3(p.x, 3, p.z);
 	}
 
+	//Lifted, each pedestrian in turn is walked across by the right pad, and the next one is let go.
+	protected static void Cross(int pedestrians)
+	{
+		for (int i = 0; i < pedestrians; i++)
+		{
+			Lift();
+			Do("hold " + Right + " 4.5", "wait 0.5");
+		}
+	}
+
 	protected static int Count(string name)
 	{
 		return Regex.Matches(Engine.Look(), "\n  " + Regex.Escape(name) + " ").Count;

@@ -132,6 +132,9 @@ public class GameTests : GameTest
 			"label \"TreasureBox Score :- 0\"", "button Replay-Normal-BTN (150, 390", "button MAIN-MENU-NORMAL-UNDER-PAUSE (500, 390");
 		Do(GameOverMainMenu);
 		Shows("button \"Survival\"");
+		Play(1, 1);
+		Cross(4);
+		Assert.Equal(5, Count("Player(Clone)"));
 	}
 
 	[Fact]
@@ -245,20 +248,22 @@ public class GameTests : GameTest
 		Do(Pause, Replay);
 		Assert.Equal(0, Game.Score_reach);
 		Assert.Equal(1, Count("Player(Clone)"));
+		Assert.Equal(1, Count("F_Player(Clone)"));
 		Assert.Equal(-6.5f, Pedestrian.transform.position.x);
 		Assert.Equal(4, GameObject.FindGameObjectsWithTag("LeftSideCars").Length);
 		Assert.Equal(0, GameControl.CURRENT_TREASUREBOX_SCORE);
 		Assert.Equal(3, Count("RabbitHoleOne") + Count("RabbitHoleTwo") + Count("RabbitHoleThree"));
 		Shows("label \" 60\"");
-		Lift();
-		Do("hold " + Right + " 4.5", "wait 57");
-		Shows("label \"Maximum Pedestrian Survived :- 1\"");
+		Cross(4);
+		Assert.Equal(5, Count("Player(Clone)"));
+		Do("wait 41.5");
+		Shows("label \"Maximum Pedestrian Survived :- 4\"");
 		Do(GameOverReplay, "wait 1.5");
 		Shows("label \" 58\"", "label \"Survived: 0\"");
 		Assert.Equal(1, Count("Player(Clone)"));
 		Assert.Equal(4, GameObject.FindGameObjectsWithTag("RightSideCars").Length);
 		Do("wait 60");
-		Assert.Equal(1, PlayerPrefs.GetInt("highestOneMinuteScore"));
+		Assert.Equal(4, PlayerPrefs.GetInt("highestOneMinuteScore"));
 	}
 
 	[Fact]
