@@ -11,8 +11,8 @@ public class GetLeaderBoard : HttpResponseHandler
 	public GetLeaderBoard ()
 	{
 	}
-	private static string versionUrl = "http://leaderboard.example/globalLeaderBoard/gamedata_jrunner.php";
-		private static string updateUrl = "http://leaderboard.example/globalLeaderBoard/update_username_jrunner.php";
+	private static string versionUrl = "https://leaderboard.example/globalLeaderBoard/gamedata_jrunner.php";
+		private static string updateUrl = "https://leaderboard.example/globalLeaderBoard/update_username_jrunner.php";
 
 		public static List<string>playerName = new List<string>();
 		public static List<long>coins = new List<long>();  

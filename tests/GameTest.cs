@@ -39,9 +39,11 @@ public class GameTest : IDisposable
 		Program.Setup();
 	}
 
+	//The proxy of both schemes, so that a request that is not https reaches the stand-in server too, which refuses it.
 	protected static void Point(string proxy)
 	{
 		Environment.SetEnvironmentVariable("http_proxy", proxy);
+		Environment.SetEnvironmentVariable("https_proxy", proxy);
 	}
 
 	protected static int FreePort()

@@ -1,15 +1,20 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading;
 using UnityEngine;
 using Xunit;
 
-//Each test starts the stand-in server on a free port and points the game at it through http_proxy.
+//Each test starts the stand-in server on a free port and points the game at it through https_proxy, trusting its certificate.
 public class LeaderBoardTests : GameTest
 {
+	static string certificateFile = Path.Combine(AppContext.BaseDirectory, "leaderboard.pem");
 	LeaderBoardServer server = new LeaderBoardServer(0);
 
 	public LeaderBoardTests()
 	{
+		File.WriteAllText(certificateFile, LeaderBoardServer.certificate.ExportCertificatePem());
+		Environment.SetEnvironmentVariable("SSL_CERT_FILE", certificateFile);
 		new Thread(server.Serve) { IsBackground = true }.Start();
 		Point("http://127.0.0.1:" + server.Port);
 	}
@@ -39,6 +44,7 @@ public class LeaderBoardTests : GameTest
 		Lift();
 		Do("hold " + Right + " 4.5", "wait 112", GameOverMainMenu, LeaderBoard);
 		Shows("label \"1 |  | 3 | 0 | 2 | 0 | 1\"");
+		Assert.DoesNotContain("GetVersion Failed", log.ToString());
 	}
 
 	[Fact]

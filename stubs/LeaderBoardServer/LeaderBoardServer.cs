@@ -1,13 +1,17 @@
 //Stand-in of the game's leaderboard server (not the real one): answers gamedata_jrunner.php and update_username_jrunner.php
-//as getLeaderBoard.cs reads them, keeping the players in memory by imei. Listens on 127.0.0.1 only, taking the requests
-//that the game sends through http_proxy=http://127.0.0.1:PORT.
-//Start: dotnet run --project stubs/LeaderBoardServer -- PORT
+//as getLeaderBoard.cs reads them, keeping the players in memory by imei. Listens on 127.0.0.1 only, taking the https requests
+//that the game sends through https_proxy=http://127.0.0.1:PORT, over TLS with a certificate for leaderboard.example that it
+//makes at start and writes to CERTFILE, for the game's SSL_CERT_FILE setting.
+//Start: dotnet run --project stubs/LeaderBoardServer -- PORT CERTFILE
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.Json;
 
@@ -19,11 +23,13 @@ public class LeaderBoardServer
 		public long[] times = new long[4]; //1, 2 and 3 minutes, survival
 	}
 
+	public static X509Certificate2 certificate = Certificate();
 	Dictionary<string, Player> players = new Dictionary<string, Player>();
 	TcpListener listener;
 
 	public static void Main(string[] args)
 	{
+		File.WriteAllText(args[1], certificate.ExportCertificatePem());
 		LeaderBoardServer server = new LeaderBoardServer(int.Parse(args[0]));
 		Console.WriteLine("leaderboard stand-in on 127.0.0.1:" + server.Port);
 		server.Serve();
@@ -39,7 +45,30 @@ public class LeaderBoardServer
 
 	public void Stop() { listener.Stop(); }
 
-	//One request a connection, until stopped.
+	static X509Certificate2 Certificate()
+	{
+		CertificateRequest request = new CertificateRequest("CN=leaderboard.example", ECDsa.Create(), HashAlgorithmName.SHA256);
+		SubjectAlternativeNameBuilder names = new SubjectAlternativeNameBuilder();
+		names.AddDnsName("leaderboard.example");
+		request.CertificateExtensions.Add(names.Build());
+		return request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1));
+	}
+
+	//The proxy's part: the CONNECT request is taken, then the tunnel to leaderboard.example carries TLS. Plain http is not served.
+	static SslStream Tunnel(NetworkStream stream)
+	{
+		StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+		if (!reader.ReadLine().StartsWith("CONNECT "))
+			throw new IOException("only https is served");
+		while (reader.ReadLine() != "") { }
+		byte[] established = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n");
+		stream.Write(established, 0, established.Length);
+		SslStream tls = new SslStream(stream);
+		tls.AuthenticateAsServer(certificate);
+		return tls;
+	}
+
+	//One request a connection, until stopped; a client that fails or leaves gets no answer.
 	public void Serve()
 	{
 		while (true)
@@ -54,8 +83,9 @@ public class LeaderBoardServer
 				return;
 			}
 			using (client)
-			using (NetworkStream stream = client.GetStream())
+			try
 			{
+				SslStream stream = Tunnel(client.GetStream());
 				StreamReader reader = new StreamReader(stream, Encoding.ASCII);
 				string target = reader.ReadLine().Split(' ')[1];
 				int length = 0;
@@ -66,13 +96,16 @@ public class LeaderBoardServer
 				char[] body = new char[length];
 				for (int read = 0; read < length; )
 					read += reader.Read(body, read, length - read);
-				string path = target.StartsWith("/") ? target : new Uri(target).AbsolutePath;
-				string answer = Answer(path, Form(new string(body)));
+				string answer = Answer(target, Form(new string(body)));
 				string status = answer == null ? "404 Not Found" : "200 OK";
 				byte[] content = Encoding.UTF8.GetBytes(answer ?? "");
 				byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: application/json\r\nContent-Length: " + content.Length + "\r\nConnection: close\r\n\r\n");
 				stream.Write(head, 0, head.Length);
 				stream.Write(content, 0, content.Length);
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine("not served: " + e.Message);
 			}
 		}
 	}

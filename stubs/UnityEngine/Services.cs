@@ -3,6 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
 
 namespace UnityEngine
 {
@@ -79,7 +81,8 @@ namespace UnityEngine
 		public void AddField(string name, string value) { fields[name] = value; }
 	}
 
-	//Posts at once, through the http_proxy setting as it is now; the frame waits for the answer.
+	//Posts at once, through the http_proxy or https_proxy setting, as the url's scheme asks, and trusting the roots of the
+	//SSL_CERT_FILE setting in place of the system's, all as they are now; the frame waits for the answer.
 	public class WWW
 	{
 		public string text = "", error;
@@ -87,9 +90,16 @@ namespace UnityEngine
 		public WWW(string url, WWWForm form)
 		{
 			HttpClientHandler handler = new HttpClientHandler();
-			string proxy = Environment.GetEnvironmentVariable("http_proxy");
+			string proxy = Environment.GetEnvironmentVariable(new Uri(url).Scheme + "_proxy"), roots = Environment.GetEnvironmentVariable("SSL_CERT_FILE");
 			if (!string.IsNullOrEmpty(proxy))
 				handler.Proxy = new WebProxy(proxy);
+			if (!string.IsNullOrEmpty(roots))
+				handler.ServerCertificateCustomValidationCallback = delegate(HttpRequestMessage request, X509Certificate2 certificate, X509Chain chain, SslPolicyErrors errors)
+				{
+					chain.ChainPolicy.TrustMode = X509ChainTrustMode.CustomRootTrust;
+					chain.ChainPolicy.CustomTrustStore.ImportFromPemFile(roots);
+					return (errors & ~SslPolicyErrors.RemoteCertificateChainErrors) == 0 && chain.Build(certificate);
+				};
 			using (HttpClient client = new HttpClient(handler))
 			{
 				try
