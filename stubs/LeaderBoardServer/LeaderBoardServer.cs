@@ -85,23 +85,25 @@ public class LeaderBoardServer
 			using (client)
 			try
 			{
-				SslStream stream = Tunnel(client.GetStream());
-				StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-				string target = reader.ReadLine().Split(' ')[1];
-				int length = 0;
-				string header;
-				while ((header = reader.ReadLine()) != "")
-					if (header.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
-						length = int.Parse(header.Substring(15).Trim());
-				char[] body = new char[length];
-				for (int read = 0; read < length; )
-					read += reader.Read(body, read, length - read);
-				string answer = Answer(target, Form(new string(body)));
-				string status = answer == null ? "404 Not Found" : "200 OK";
-				byte[] content = Encoding.UTF8.GetBytes(answer ?? "");
-				byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: application/json\r\nContent-Length: " + content.Length + "\r\nConnection: close\r\n\r\n");
-				stream.Write(head, 0, head.Length);
-				stream.Write(content, 0, content.Length);
+				using (SslStream stream = Tunnel(client.GetStream()))
+				{
+					StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+					string target = reader.ReadLine().Split(' ')[1];
+					int length = 0;
+					string header;
+					while ((header = reader.ReadLine()) != "")
+						if (header.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
+							length = int.Parse(header.Substring(15).Trim());
+					char[] body = new char[length];
+					for (int read = 0; read < length; )
+						read += reader.Read(body, read, length - read);
+					string answer = Answer(target, Form(new string(body)));
+					string status = answer == null ? "404 Not Found" : "200 OK";
+					byte[] content = Encoding.UTF8.GetBytes(answer ?? "");
+					byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: application/json\r\nContent-Length: " + content.Length + "\r\nConnection: close\r\n\r\n");
+					stream.Write(head, 0, head.Length);
+					stream.Write(content, 0, content.Length);
+				}
 			}
 			catch (Exception e)
 			{
