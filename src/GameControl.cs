@@ -1671,7 +1671,7 @@ public class GameControl : MonoBehaviour
 			{
 				counterTime = Time.time - tempTime;
 				
-				GUI.BeginGroup(new Rect(0, 0, (float)Screen.width, (float)Screen.height));
+				GUI.BeginGroup(new Rect(0, 0, Screen.width, Screen.height));
 				
 				GUI.DrawTexture(new Rect(168, 93, 512, 299), backgroundImageMainMenu);
 				
@@ -1686,7 +1686,7 @@ public class GameControl : MonoBehaviour
 			{
 				counterTime = Time.time - tempTimeSnow;
 				
-				GUI.BeginGroup(new Rect(0, 0, (float)Screen.width, (float)Screen.height));
+				GUI.BeginGroup(new Rect(0, 0, Screen.width, Screen.height));
 				
 				GUI.DrawTexture(new Rect(168, 93, 512, 299), backgroundImageMainMenu);
 				
@@ -1908,7 +1908,7 @@ public class GameControl : MonoBehaviour
 			
 			GUI.DrawTexture(new Rect(0,0, MenuScript.SCREEN_WIDTH, MenuScript.SCREEN_HEIGHT),backgroundImageBlackMenu);
 			
-			GUI.BeginGroup(new Rect(0, 0, (float)Screen.width, (float)Screen.height));
+			GUI.BeginGroup(new Rect(0, 0, Screen.width, Screen.height));
 			
 			GUI.DrawTexture(new Rect(200,100,512,299), backgroundImageMainMenu);
 			
