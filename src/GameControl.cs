@@ -1633,7 +1633,7 @@ public class GameControl : MonoBehaviour
 			
 				if (Application.internetReachability != NetworkReachability.NotReachable)
 				{
-					GetLeaderBoard.postPerdistrianSaved(highestOneMinuteScore.ToString() , "jrunner","1", SystemInfo.deviceUniqueIdentifier.ToString());
+					GetLeaderBoard.postPerdistrianSaved(highestOneMinuteScore.ToString() , "jrunner","1", SystemInfo.deviceUniqueIdentifier);
 				}
 			}
 			
@@ -1648,7 +1648,7 @@ public class GameControl : MonoBehaviour
 				
 				if (Application.internetReachability != NetworkReachability.NotReachable)
 				{
-					GetLeaderBoard.postPerdistrianSaved(highestTwoMinuteScore.ToString() , "jrunner","2", SystemInfo.deviceUniqueIdentifier.ToString());
+					GetLeaderBoard.postPerdistrianSaved(highestTwoMinuteScore.ToString() , "jrunner","2", SystemInfo.deviceUniqueIdentifier);
 				}
 			}
 			
@@ -1663,7 +1663,7 @@ public class GameControl : MonoBehaviour
 				
 				if (Application.internetReachability != NetworkReachability.NotReachable)
 				{
-					GetLeaderBoard.postPerdistrianSaved(highestThreeMinuteScore.ToString() , "jrunner","3", SystemInfo.deviceUniqueIdentifier.ToString());
+					GetLeaderBoard.postPerdistrianSaved(highestThreeMinuteScore.ToString() , "jrunner","3", SystemInfo.deviceUniqueIdentifier);
 				}
 			}
 			
@@ -2032,7 +2032,7 @@ public class GameControl : MonoBehaviour
 
 			if (Application.internetReachability != NetworkReachability.NotReachable)
 			{
-				GetLeaderBoard.postPerdistrianSaved(PlayerPrefs.GetInt("highestSurvivalScore").ToString() , "jrunner","0", SystemInfo.deviceUniqueIdentifier.ToString());
+				GetLeaderBoard.postPerdistrianSaved(PlayerPrefs.GetInt("highestSurvivalScore").ToString() , "jrunner","0", SystemInfo.deviceUniqueIdentifier);
 			}
 			
 			GUI.DrawTexture(new Rect(70 , 40 , 707 ,413), GameOverBackGround);
