@@ -11,7 +11,7 @@ public class GetLeaderBoard : HttpResponseHandler
 	public GetLeaderBoard ()
 	{
 	}
-	private static string versionUrl = "https://leaderboard.example/globalLeaderBoard/gamedata_jrunner.php";
+	private static string gameDataUrl = "https://leaderboard.example/globalLeaderBoard/gamedata_jrunner.php";
 		private static string updateUrl = "https://leaderboard.example/globalLeaderBoard/update_username_jrunner.php";
 
 		public static List<string>playerName = new List<string>();
@@ -29,7 +29,7 @@ public class GetLeaderBoard : HttpResponseHandler
 				data.Add("action", "leaderboard");	
 				data.Add("cmpstring","CMPSTRING_KEY_PLACEHOLDER");
 
-				Request.request.StartCoroutine(Request.sendPostRequest(versionUrl, data, new GetLeaderBoard()));
+				Request.request.StartCoroutine(Request.sendPostRequest(gameDataUrl, data, new GetLeaderBoard()));
 
 
 	}
@@ -41,7 +41,7 @@ public class GetLeaderBoard : HttpResponseHandler
 				data.Add("action", "get");
 				data.Add("cmpstring","CMPSTRING_KEY_PLACEHOLDER");
 
-				Request.request.StartCoroutine(Request.sendPostRequest(versionUrl, data, new GetLeaderBoard()));
+				Request.request.StartCoroutine(Request.sendPostRequest(gameDataUrl, data, new GetLeaderBoard()));
 	   }
 
 		public static void postName(string playerName,string imeiNo,string gameName,string flag)
@@ -69,7 +69,7 @@ public class GetLeaderBoard : HttpResponseHandler
 			data.Add("action", "add");
 			data.Add("cmpstring","CMPSTRING_KEY_PLACEHOLDER");
 			
-			Request.request.StartCoroutine(Request.sendPostRequest(versionUrl, data, new GetLeaderBoard()));
+			Request.request.StartCoroutine(Request.sendPostRequest(gameDataUrl, data, new GetLeaderBoard()));
 			
 		}
 		
@@ -77,41 +77,41 @@ public class GetLeaderBoard : HttpResponseHandler
 	{
 				       Debug.Log("getLedaer" + data.Trim());
 
-				        Dictionary<string, object> versionInfo = Json.Deserialize(data.Trim()) as Dictionary<string, object>;
-				        if (versionInfo["status"].Equals("0"))
+				        Dictionary<string, object> response = Json.Deserialize(data.Trim()) as Dictionary<string, object>;
+				        if (response["status"].Equals("0"))
 						{
 						   return;
 						}
-						else if (versionInfo["status"].Equals("1"))
+						else if (response["status"].Equals("1"))
 						{
-							if(versionInfo.ContainsKey("records"))
+							if(response.ContainsKey("records"))
 							{
 							leaders = new List<Player>();
-						         totalEntries = ((List<object>)versionInfo["records"]).Count;
+						         totalEntries = ((List<object>)response["records"]).Count;
 						           for(int i = 0 ; i < totalEntries ; i++)
 					              	{
-							       		 leaders.Add(Player.fromJson((versionInfo["records"] as List<object>)[i] as Dictionary<string,object>));
+							       		 leaders.Add(Player.fromJson((response["records"] as List<object>)[i] as Dictionary<string,object>));
 						              	}
 							}
-							if(versionInfo.ContainsKey("records1"))
+							if(response.ContainsKey("records1"))
 							{
 								leaders2 = new List<Player>();
 					               for(int i = 0 ; i < 1 ; i++)
 					              		{
-									       	 leaders2.Add(Player.fromJson(versionInfo["records1"] as Dictionary<string,object>));
+									       	 leaders2.Add(Player.fromJson(response["records1"] as Dictionary<string,object>));
 							                }
 							}
 							MenuScript.playerNameNotExist = true ;
 					     
 						}
-						else if (versionInfo["status"].Equals("2"))
+						else if (response["status"].Equals("2"))
 						{
 						
 						}
-						else if(versionInfo["status"].Equals("3"))
+						else if(response["status"].Equals("3"))
 						{
 						}
-						else if (versionInfo["status"].Equals("4"))
+						else if (response["status"].Equals("4"))
 						{
 							MenuScript.isNameAlreadyExistOrNot = true;
 						}
