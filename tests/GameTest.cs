@@ -35,7 +35,6 @@ public class GameTest : IDisposable
 	protected void NewRun()
 	{
 		GameControl.instances.Clear();
-		GameControl.reachPlayer.Clear();
 		Program.Setup();
 	}
 
